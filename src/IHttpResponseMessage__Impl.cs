@@ -20,7 +20,6 @@ using Windows.UI.Xaml.Shapes;
 using Windows.UI.Text;
 using Windows.Storage;
 using Windows.Storage.Streams;
-using Windows.System;
 using Windows.UI;
 using Windows.UI.Core;
 using Windows.UI.ViewManagement;

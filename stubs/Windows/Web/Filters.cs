@@ -1,0 +1,113 @@
+// Stand-in for the Windows Runtime: Windows.Web.Http.Filters. HttpBaseProtocolFilter and
+// HttpCacheControl are native objects whose slots read and write their fields.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Windows.Foundation;
+using Windows.Security.Credentials;
+using Windows.Security.Cryptography.Certificates;
+
+namespace Windows.Web.Http.Filters
+{
+    public enum HttpCacheReadBehavior
+    {
+        Default = 0,
+        MostRecent = 1,
+        OnlyFromCache = 2,
+        NoCache = 3,
+    }
+
+    public enum HttpCacheWriteBehavior
+    {
+        Default = 0,
+        NoCache = 1,
+    }
+
+    public enum HttpCookieUsageBehavior
+    {
+        Default = 0,
+        NoCookies = 1,
+    }
+
+    public interface IHttpBaseProtocolFilter { }
+    public interface IHttpBaseProtocolFilter2 { }
+    public interface IHttpBaseProtocolFilter3 { }
+    public interface IHttpBaseProtocolFilter4 { }
+    public interface IHttpFilter { }
+    public interface IHttpCacheControl { }
+    public interface IHttpServerCustomValidationRequestedEventArgs { }
+
+    public sealed unsafe class HttpBaseProtocolFilter : StandInRuntimeClass
+    {
+        bool _allowAutoRedirect = true, _allowUI = true, _automaticDecompression = true, _useProxy = true;
+        uint _maxConnectionsPerServer = 6;
+        HttpVersion _maxVersion = HttpVersion.Http20;
+        HttpCookieUsageBehavior _cookieUsageBehavior;
+        readonly HttpCacheControl _cacheControl = new();
+        readonly List<ChainValidationResult> _ignorableServerCertificateErrors = new();
+
+        public Certificate ClientCertificate { get; private set; }
+        public PasswordCredential ProxyCredential { get; private set; }
+        public PasswordCredential ServerCredential { get; private set; }
+
+        public HttpBaseProtocolFilter()
+        {
+            Implement(typeof(IHttpBaseProtocolFilter), typeof(FilterSlots));
+            Implement(typeof(IHttpBaseProtocolFilter2), typeof(Filter2Slots));
+            Implement(typeof(IHttpBaseProtocolFilter3), typeof(Filter3Slots));
+        }
+
+        static HttpBaseProtocolFilter Of(IntPtr block) => From<HttpBaseProtocolFilter>(block);
+
+        static class FilterSlots
+        {
+            [UnmanagedCallersOnly, Slot(6)] static int get_AllowAutoRedirect(IntPtr p, bool* value) => Set(value, Of(p)._allowAutoRedirect);
+            [UnmanagedCallersOnly, Slot(7)] static int put_AllowAutoRedirect(IntPtr p, byte value) { Of(p)._allowAutoRedirect = value != 0; return 0; }
+            [UnmanagedCallersOnly, Slot(8)] static int get_AllowUI(IntPtr p, bool* value) => Set(value, Of(p)._allowUI);
+            [UnmanagedCallersOnly, Slot(9)] static int put_AllowUI(IntPtr p, byte value) { Of(p)._allowUI = value != 0; return 0; }
+            [UnmanagedCallersOnly, Slot(10)] static int get_AutomaticDecompression(IntPtr p, bool* value) => Set(value, Of(p)._automaticDecompression);
+            [UnmanagedCallersOnly, Slot(11)] static int put_AutomaticDecompression(IntPtr p, byte value) { Of(p)._automaticDecompression = value != 0; return 0; }
+            [UnmanagedCallersOnly, Slot(12)] static int get_CacheControl(IntPtr p, IntPtr* value) => Set(value, ToNative(Of(p)._cacheControl));
+            [UnmanagedCallersOnly, Slot(15)] static int put_ClientCertificate(IntPtr p, IntPtr value) { Of(p).ClientCertificate = ToManaged<Certificate>(value); return 0; }
+            [UnmanagedCallersOnly, Slot(16)] static int get_IgnorableServerCertificateErrors(IntPtr p, IntPtr* value) => Set(value, ToNative<IList<ChainValidationResult>>(Of(p)._ignorableServerCertificateErrors));
+            [UnmanagedCallersOnly, Slot(17)] static int get_MaxConnectionsPerServer(IntPtr p, uint* value) => Set(value, Of(p)._maxConnectionsPerServer);
+            [UnmanagedCallersOnly, Slot(18)] static int put_MaxConnectionsPerServer(IntPtr p, uint value) { Of(p)._maxConnectionsPerServer = value; return 0; }
+            [UnmanagedCallersOnly, Slot(20)] static int put_ProxyCredential(IntPtr p, IntPtr value) { Of(p).ProxyCredential = ToManaged<PasswordCredential>(value); return 0; }
+            [UnmanagedCallersOnly, Slot(22)] static int put_ServerCredential(IntPtr p, IntPtr value) { Of(p).ServerCredential = ToManaged<PasswordCredential>(value); return 0; }
+            [UnmanagedCallersOnly, Slot(23)] static int get_UseProxy(IntPtr p, bool* value) => Set(value, Of(p)._useProxy);
+            [UnmanagedCallersOnly, Slot(24)] static int put_UseProxy(IntPtr p, byte value) { Of(p)._useProxy = value != 0; return 0; }
+        }
+
+        static class Filter2Slots
+        {
+            [UnmanagedCallersOnly, Slot(6)] static int get_MaxVersion(IntPtr p, int* value) => Set(value, (int)Of(p)._maxVersion);
+            [UnmanagedCallersOnly, Slot(7)] static int put_MaxVersion(IntPtr p, int value) { Of(p)._maxVersion = (HttpVersion)value; return 0; }
+        }
+
+        static class Filter3Slots
+        {
+            [UnmanagedCallersOnly, Slot(6)] static int get_CookieUsageBehavior(IntPtr p, int* value) => Set(value, (int)Of(p)._cookieUsageBehavior);
+            [UnmanagedCallersOnly, Slot(7)] static int put_CookieUsageBehavior(IntPtr p, int value) { Of(p)._cookieUsageBehavior = (HttpCookieUsageBehavior)value; return 0; }
+        }
+    }
+
+    public sealed unsafe class HttpCacheControl : StandInRuntimeClass
+    {
+        HttpCacheReadBehavior _readBehavior;
+        HttpCacheWriteBehavior _writeBehavior;
+
+        internal HttpCacheControl() => Implement(typeof(IHttpCacheControl), typeof(Slots));
+
+        static HttpCacheControl Of(IntPtr block) => From<HttpCacheControl>(block);
+
+        static class Slots
+        {
+            [UnmanagedCallersOnly, Slot(6)] static int get_ReadBehavior(IntPtr p, int* value) => Set(value, (int)Of(p)._readBehavior);
+            [UnmanagedCallersOnly, Slot(7)] static int put_ReadBehavior(IntPtr p, int value) { Of(p)._readBehavior = (HttpCacheReadBehavior)value; return 0; }
+            [UnmanagedCallersOnly, Slot(8)] static int get_WriteBehavior(IntPtr p, int* value) => Set(value, (int)Of(p)._writeBehavior);
+            [UnmanagedCallersOnly, Slot(9)] static int put_WriteBehavior(IntPtr p, int value) { Of(p)._writeBehavior = (HttpCacheWriteBehavior)value; return 0; }
+        }
+    }
+
+    public sealed class HttpServerCustomValidationRequestedEventArgs : StandInRuntimeClass { }
+}
