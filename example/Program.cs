@@ -1,0 +1,14 @@
+// The calling application's part: it creates a filter and uses it through the marshalling stubs.
+using Windows.Web.Http;
+using Windows.Web.Http.Filters;
+
+var filter = new HttpBaseProtocolFilter();
+IHttpBaseProtocolFilter__Impl.Stubs.put_AllowAutoRedirect(filter, false);
+IHttpBaseProtocolFilter__Impl.Stubs.put_MaxConnectionsPerServer(filter, 4);
+IHttpBaseProtocolFilter2__Impl.Stubs.put_MaxVersion(filter, HttpVersion.Http11);
+IHttpCacheControl__Impl.Stubs.put_ReadBehavior(IHttpBaseProtocolFilter__Impl.Stubs.get_CacheControl(filter), HttpCacheReadBehavior.MostRecent);
+
+Console.WriteLine($"AllowAutoRedirect: {IHttpBaseProtocolFilter__Impl.Stubs.get_AllowAutoRedirect(filter)}");
+Console.WriteLine($"MaxConnectionsPerServer: {IHttpBaseProtocolFilter__Impl.Stubs.get_MaxConnectionsPerServer(filter)}");
+Console.WriteLine($"MaxVersion: {IHttpBaseProtocolFilter2__Impl.Stubs.get_MaxVersion(filter)}");
+Console.WriteLine($"CacheControl.ReadBehavior: {IHttpCacheControl__Impl.Stubs.get_ReadBehavior(IHttpBaseProtocolFilter__Impl.Stubs.get_CacheControl(filter))}");
