@@ -1,4 +1,5 @@
 // The calling application's part: it creates a filter and uses it through the marshalling stubs.
+using System;
 using Windows.Web.Http;
 using Windows.Web.Http.Filters;
 
@@ -12,3 +13,9 @@ Console.WriteLine($"AllowAutoRedirect: {IHttpBaseProtocolFilter__Impl.Stubs.get_
 Console.WriteLine($"MaxConnectionsPerServer: {IHttpBaseProtocolFilter__Impl.Stubs.get_MaxConnectionsPerServer(filter)}");
 Console.WriteLine($"MaxVersion: {IHttpBaseProtocolFilter2__Impl.Stubs.get_MaxVersion(filter)}");
 Console.WriteLine($"CacheControl.ReadBehavior: {IHttpCacheControl__Impl.Stubs.get_ReadBehavior(IHttpBaseProtocolFilter__Impl.Stubs.get_CacheControl(filter))}");
+
+var response = IHttpFilter__Impl.Stubs.SendRequestAsync(filter, new HttpRequestMessage(HttpMethod.Get, new Uri("http://example.test/hello"))).GetResults();
+var content = (System.__ComObject)IHttpResponseMessage__Impl.Stubs.get_Content(response);
+IHttpContent__Impl.Stubs.TryComputeLength(content, out ulong length);
+Console.WriteLine($"{(int)IHttpResponseMessage__Impl.Stubs.get_StatusCode(response)} {IHttpResponseMessage__Impl.Stubs.get_ReasonPhrase(response)}, {IHttpResponseMessage__Impl.Stubs.get_Version(response)}");
+Console.WriteLine($"Content ({length} bytes): {IHttpContent__Impl.Stubs.ReadAsStringAsync(content).GetResults()}");

@@ -55,6 +55,14 @@ namespace Windows.Web.Http.Filters
             Implement(typeof(IHttpBaseProtocolFilter), typeof(FilterSlots));
             Implement(typeof(IHttpBaseProtocolFilter2), typeof(Filter2Slots));
             Implement(typeof(IHttpBaseProtocolFilter3), typeof(Filter3Slots));
+            Implement(typeof(IHttpFilter), typeof(HttpFilterSlots));
+        }
+
+        /// <summary>Answers locally: 200 OK in MaxVersion, the content naming the request's method and URI.</summary>
+        IAsyncOperationWithProgress<HttpResponseMessage, HttpProgress> SendRequest(HttpRequestMessage request)
+        {
+            var content = new HttpStringContent($"{request.Method} {request.RequestUri}");
+            return new CompletedOperation<HttpResponseMessage, HttpProgress>(new HttpResponseMessage(HttpStatusCode.Ok, "OK", _maxVersion, content));
         }
 
         static HttpBaseProtocolFilter Of(IntPtr block) => From<HttpBaseProtocolFilter>(block);
@@ -76,6 +84,12 @@ namespace Windows.Web.Http.Filters
             [UnmanagedCallersOnly, Slot(22)] static int put_ServerCredential(IntPtr p, IntPtr value) { Of(p).ServerCredential = ToManaged<PasswordCredential>(value); return 0; }
             [UnmanagedCallersOnly, Slot(23)] static int get_UseProxy(IntPtr p, bool* value) => Set(value, Of(p)._useProxy);
             [UnmanagedCallersOnly, Slot(24)] static int put_UseProxy(IntPtr p, byte value) { Of(p)._useProxy = value != 0; return 0; }
+        }
+
+        static class HttpFilterSlots
+        {
+            [UnmanagedCallersOnly, Slot(6)]
+            static int SendRequestAsync(IntPtr p, IntPtr request, IntPtr* operation) => Set(operation, ToNative(Of(p).SendRequest(ToManaged<HttpRequestMessage>(request))));
         }
 
         static class Filter2Slots
