@@ -14,7 +14,13 @@ Console.WriteLine($"MaxConnectionsPerServer: {IHttpBaseProtocolFilter__Impl.Stub
 Console.WriteLine($"MaxVersion: {IHttpBaseProtocolFilter2__Impl.Stubs.get_MaxVersion(filter)}");
 Console.WriteLine($"CacheControl.ReadBehavior: {IHttpCacheControl__Impl.Stubs.get_ReadBehavior(IHttpBaseProtocolFilter__Impl.Stubs.get_CacheControl(filter))}");
 
-var response = IHttpFilter__Impl.Stubs.SendRequestAsync(filter, new HttpRequestMessage(HttpMethod.Get, new Uri("http://example.test/hello"))).GetResults();
+IHttpBaseProtocolFilter4__Impl.Stubs.add_ServerCustomValidationRequested(filter, (sender, args) =>
+{
+    var certificate = IHttpServerCustomValidationRequestedEventArgs__Impl.Stubs.get_ServerCertificate(args);
+    var errors = IHttpServerCustomValidationRequestedEventArgs__Impl.Stubs.get_ServerCertificateErrors(args);
+    Console.WriteLine($"Certificate for {certificate.Subject}: errors [{string.Join(", ", errors)}], accepted");
+});
+var response = IHttpFilter__Impl.Stubs.SendRequestAsync(filter, new HttpRequestMessage(HttpMethod.Get, new Uri("https://example.test/hello"))).GetResults();
 var content = (System.__ComObject)IHttpResponseMessage__Impl.Stubs.get_Content(response);
 IHttpContent__Impl.Stubs.TryComputeLength(content, out ulong length);
 Console.WriteLine($"{(int)IHttpResponseMessage__Impl.Stubs.get_StatusCode(response)} {IHttpResponseMessage__Impl.Stubs.get_ReasonPhrase(response)}, {IHttpResponseMessage__Impl.Stubs.get_Version(response)}");

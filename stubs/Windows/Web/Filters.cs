@@ -2,7 +2,10 @@
 // HttpCacheControl are native objects whose slots read and write their fields.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Security.Authentication;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.WindowsRuntime;
 using Windows.Foundation;
 using Windows.Security.Credentials;
 using Windows.Security.Cryptography.Certificates;
@@ -45,6 +48,8 @@ namespace Windows.Web.Http.Filters
         HttpCookieUsageBehavior _cookieUsageBehavior;
         readonly HttpCacheControl _cacheControl = new();
         readonly List<ChainValidationResult> _ignorableServerCertificateErrors = new();
+        readonly Dictionary<long, IntPtr> _serverCustomValidationRequested = new();
+        long _lastToken;
 
         public Certificate ClientCertificate { get; private set; }
         public PasswordCredential ProxyCredential { get; private set; }
@@ -55,12 +60,33 @@ namespace Windows.Web.Http.Filters
             Implement(typeof(IHttpBaseProtocolFilter), typeof(FilterSlots));
             Implement(typeof(IHttpBaseProtocolFilter2), typeof(Filter2Slots));
             Implement(typeof(IHttpBaseProtocolFilter3), typeof(Filter3Slots));
+            Implement(typeof(IHttpBaseProtocolFilter4), typeof(Filter4Slots));
             Implement(typeof(IHttpFilter), typeof(HttpFilterSlots));
         }
 
-        /// <summary>Answers locally: 200 OK in MaxVersion, the content naming the request's method and URI.</summary>
+        /// <summary>
+        /// Answers locally: 200 OK in MaxVersion, the content naming the request's method and URI.
+        /// An https request first goes to each ServerCustomValidationRequested handler, with the
+        /// error Untrusted unless it is ignorable; a Reject, or a handler's exception, fails it.
+        /// </summary>
         IAsyncOperationWithProgress<HttpResponseMessage, HttpProgress> SendRequest(HttpRequestMessage request)
         {
+            if (request.RequestUri.Scheme == Uri.UriSchemeHttps)
+            {
+                List<ChainValidationResult> errors = _ignorableServerCertificateErrors.Contains(ChainValidationResult.Untrusted) ? [] : [ChainValidationResult.Untrusted];
+                var args = new HttpServerCustomValidationRequestedEventArgs(request, new Certificate(request.RequestUri.Host), errors);
+                try
+                {
+                    foreach (IntPtr handler in _serverCustomValidationRequested.Values.ToArray())
+                        ToManaged<TypedEventHandler<HttpBaseProtocolFilter, HttpServerCustomValidationRequestedEventArgs>>(handler)(this, args);
+                    if (args.Rejected)
+                        throw new AuthenticationException("The server certificate was rejected.");
+                }
+                catch (Exception error)
+                {
+                    return new CompletedOperation<HttpResponseMessage, HttpProgress>(null, error);
+                }
+            }
             var content = new HttpStringContent($"{request.Method} {request.RequestUri}");
             return new CompletedOperation<HttpResponseMessage, HttpProgress>(new HttpResponseMessage(HttpStatusCode.Ok, "OK", _maxVersion, content));
         }
@@ -90,6 +116,27 @@ namespace Windows.Web.Http.Filters
         {
             [UnmanagedCallersOnly, Slot(6)]
             static int SendRequestAsync(IntPtr p, IntPtr request, IntPtr* operation) => Set(operation, ToNative(Of(p).SendRequest(ToManaged<HttpRequestMessage>(request))));
+        }
+
+        static class Filter4Slots
+        {
+            /// <summary>Keeps a reference to the handler under the token it returns.</summary>
+            [UnmanagedCallersOnly, Slot(6)]
+            static int add_ServerCustomValidationRequested(IntPtr p, IntPtr handler, EventRegistrationToken* token)
+            {
+                McgMarshal.AddRef(handler);
+                token->Value = ++Of(p)._lastToken;
+                Of(p)._serverCustomValidationRequested.Add(token->Value, handler);
+                return 0;
+            }
+
+            [UnmanagedCallersOnly, Slot(7)]
+            static int remove_ServerCustomValidationRequested(IntPtr p, EventRegistrationToken token)
+            {
+                if (Of(p)._serverCustomValidationRequested.Remove(token.Value, out IntPtr handler))
+                    McgMarshal.ComSafeRelease(handler);
+                return 0;
+            }
         }
 
         static class Filter2Slots
@@ -123,5 +170,30 @@ namespace Windows.Web.Http.Filters
         }
     }
 
-    public sealed class HttpServerCustomValidationRequestedEventArgs : StandInRuntimeClass { }
+    public sealed unsafe class HttpServerCustomValidationRequestedEventArgs : StandInRuntimeClass
+    {
+        readonly HttpRequestMessage _requestMessage;
+        readonly Certificate _serverCertificate;
+        readonly IReadOnlyList<ChainValidationResult> _serverCertificateErrors;
+
+        internal bool Rejected { get; private set; }
+
+        internal HttpServerCustomValidationRequestedEventArgs(HttpRequestMessage requestMessage, Certificate serverCertificate, IReadOnlyList<ChainValidationResult> serverCertificateErrors)
+        {
+            (_requestMessage, _serverCertificate, _serverCertificateErrors) = (requestMessage, serverCertificate, serverCertificateErrors);
+            Implement(typeof(IHttpServerCustomValidationRequestedEventArgs), typeof(Slots));
+        }
+
+        static HttpServerCustomValidationRequestedEventArgs Of(IntPtr block) => From<HttpServerCustomValidationRequestedEventArgs>(block);
+
+        /// <summary>The stand-in has no intermediate certificates.</summary>
+        static class Slots
+        {
+            [UnmanagedCallersOnly, Slot(6)] static int get_RequestMessage(IntPtr p, IntPtr* value) => Set(value, ToNative(Of(p)._requestMessage));
+            [UnmanagedCallersOnly, Slot(7)] static int get_ServerCertificate(IntPtr p, IntPtr* value) => Set(value, ToNative(Of(p)._serverCertificate));
+            [UnmanagedCallersOnly, Slot(9)] static int get_ServerCertificateErrors(IntPtr p, IntPtr* value) => Set(value, ToNative(Of(p)._serverCertificateErrors));
+            [UnmanagedCallersOnly, Slot(10)] static int get_ServerIntermediateCertificates(IntPtr p, IntPtr* value) => Set(value, ToNative<IReadOnlyList<Certificate>>(new List<Certificate>()));
+            [UnmanagedCallersOnly, Slot(11)] static int Reject(IntPtr p) { Of(p).Rejected = true; return 0; }
+        }
+    }
 }
