@@ -72,10 +72,11 @@ namespace Windows.Foundation.Collections
                     global::System.UInt32 @result = @__retval;
                     if (@items != null)
                     {
-                        // Each native pair is converted and its Key and Value are copied into
-                        // items. The native pointers stay in the buffer for the finally block to
-                        // release.
-                        for (global::System.UInt32 @__i = 0; @__i < @itemsMcgLength; @__i++)
+                        // Each native pair that the call returned (the first @result slots) is
+                        // converted and its Key and Value are copied into items; the slots after
+                        // them may be null and are not read. The native pointers stay in the
+                        // buffer for the finally block to release.
+                        for (global::System.UInt32 @__i = 0; @__i < @result; @__i++)
                         {
                             global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> @items__unboxed = (global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>)global::System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing((global::System.IntPtr)(*(void**)((byte*)@itemsNative + ((global::System.Int64)(((global::System.UInt64)@__i)) * ((global::System.Int64)sizeof(void*))))), typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
                             @items[@__i] = new global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>(@items__unboxed.Key, @items__unboxed.Value);
