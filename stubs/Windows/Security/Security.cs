@@ -6,7 +6,6 @@ namespace Windows.Security.Cryptography.Certificates
 {
     public enum ChainValidationResult
     {
-        Success = 0,
         Untrusted = 1,
         Expired = 3,
     }
@@ -19,8 +18,5 @@ namespace Windows.Security.Cryptography.Certificates
 
 namespace Windows.Security.Credentials
 {
-    public sealed class PasswordCredential(string resource, string userName, string password) : StandInRuntimeClass
-    {
-        public string UserName { get; } = userName;
-    }
+    public sealed class PasswordCredential(string resource, string userName, string password) : StandInRuntimeClass { }
 }

@@ -1,5 +1,6 @@
-// Stand-in for the Windows Runtime: Windows.Web.Http.Filters. HttpBaseProtocolFilter and
-// HttpCacheControl are native objects whose slots read and write their fields.
+// Stand-in for the Windows Runtime: Windows.Web.Http.Filters. HttpBaseProtocolFilter and its
+// HttpCacheControl are native objects whose slots read and write their fields. Enums hold the
+// members that are used, with the real values.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,21 +15,17 @@ namespace Windows.Web.Http.Filters
 {
     public enum HttpCacheReadBehavior
     {
-        Default = 0,
         MostRecent = 1,
         OnlyFromCache = 2,
-        NoCache = 3,
     }
 
     public enum HttpCacheWriteBehavior
     {
-        Default = 0,
         NoCache = 1,
     }
 
     public enum HttpCookieUsageBehavior
     {
-        Default = 0,
         NoCookies = 1,
     }
 

@@ -13,7 +13,6 @@ namespace Windows.Web.Http
 {
     public enum HttpVersion
     {
-        None = 0,
         Http10 = 1,
         Http11 = 2,
         Http20 = 3,
