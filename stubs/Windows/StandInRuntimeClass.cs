@@ -2,8 +2,8 @@
 // that builds a block {vtable, GCHandle of this object} per interface, whose slots are the
 // [UnmanagedCallersOnly] methods marked [Slot(n)] of a class given for that interface, and is
 // registered as the wrapper of its IUnknown block. Its blocks answer QueryInterface with the
-// function below, so the runtime never takes them for CCWs. The native object lives as long as
-// the managed one; its reference count is kept but frees nothing.
+// function below, so the runtime never takes them for CCWs. A stand-in object and its blocks are
+// never freed: its reference count is kept, but reaching zero frees nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
