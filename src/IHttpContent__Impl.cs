@@ -87,6 +87,7 @@ namespace Windows.Web.Http
                         (void*)unsafe_length,
                         (void*)&____retval
                         );
+                    System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
                     __retval = (____retval != 0);
                 }

@@ -75,6 +75,7 @@ public unsafe class InteropTests
             Assert.Equal(i < Pairs.Length - 1, iterator.MoveNext());
         }
         Assert.False(iterator.HasCurrent);
+        Assert.Equal(unchecked((int)0x8000000B), Assert.ThrowsAny<Exception>(() => iterator.Current).HResult);
 
         var fresh = (IIterator<Pair>)McgMarshal.ComInterfaceToObject_NoUnboxing(new NativeHeaderIterator(Pairs).InterfacePointer, typeof(IIterator<Pair>).TypeHandle);
         var items = new Pair[4];

@@ -62,5 +62,6 @@ public class ValidationTests
         Filter4.remove_ServerCustomValidationRequested(filter, token);
         HttpTests.Send(filter, "https://example.test/2");
         Assert.Equal((1, 2), (removed, kept));
+        Assert.Throws<ArgumentException>(() => Filter4.add_ServerCustomValidationRequested(filter, null));
     }
 }

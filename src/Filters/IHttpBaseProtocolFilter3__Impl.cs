@@ -51,6 +51,7 @@ namespace Windows.Web.Http.Filters
 
 
                     );
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
                 // Retrieve return value
                 __retval = unsafe_value;

@@ -57,6 +57,7 @@ namespace Windows.Web.Http.Filters
                         unsafe_handler,
                         (void*)&unsafe_token
                         );
+                    System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
                     // Retrieve return value
                     __retval = unsafe_token;

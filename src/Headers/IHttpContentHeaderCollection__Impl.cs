@@ -63,6 +63,7 @@ namespace Windows.Web.Http.Headers
                         11,
                         unsafe_value
                         );
+                    System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 }
                 finally
                 {

@@ -3,8 +3,8 @@ namespace __Interop
     /// <summary>
     /// The stubs that interface stubs share, one per signature shape. Each marshals its arguments
     /// (bool as one byte, enum as Int32, string as an HSTRING, object as an interface pointer),
-    /// calls the slot through ComCallHelpers.Call, converts the result and releases what it owns.
-    /// Like the stubs beside them, they do not check the HRESULT.
+    /// calls the slot through ComCallHelpers.Call, throws the exception for a failing HRESULT,
+    /// converts the result and releases what it owns.
     /// </summary>
     static public partial class ForwardComStubs
     {
@@ -17,6 +17,7 @@ namespace __Interop
             try
             {
                 int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return System.Runtime.InteropServices.McgMarshal.HStringToString(unsafe___value);
             }
             finally
@@ -35,6 +36,7 @@ namespace __Interop
             try
             {
                 int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return (TResult)System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing(new System.IntPtr(unsafe___value), typeof(TResult).TypeHandle);
             }
             finally
@@ -49,6 +51,7 @@ namespace __Interop
         static public void Stub_6<TThis>(System.__ComObject __this, System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken token, int __targetIndex)
         {
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, token);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
         }
 
         /// <summary>
@@ -57,6 +60,7 @@ namespace __Interop
         static public void Stub_13<TThis>(System.__ComObject __this, int __targetIndex)
         {
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
         }
 
         /// <summary>
@@ -71,6 +75,7 @@ namespace __Interop
             {
                 unsafe_arg = (void*)System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(arg, typeof(TArg).TypeHandle);
                 int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, unsafe_arg, (void*)&unsafe___value);
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return (TResult)System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing(new System.IntPtr(unsafe___value), typeof(TResult).TypeHandle);
             }
             finally
@@ -87,6 +92,7 @@ namespace __Interop
         {
             System.Byte unsafe___value = 0;
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return unsafe___value != 0;
         }
 
@@ -100,6 +106,7 @@ namespace __Interop
             {
                 unsafe_value = (void*)System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(value, typeof(TArg).TypeHandle);
                 int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, unsafe_value);
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             }
             finally
             {
@@ -113,18 +120,21 @@ namespace __Interop
         static public void Stub_24<TThis>(System.__ComObject __this, System.Int32 value, int __targetIndex)
         {
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
         }
 
         static public unsafe System.UInt32 Stub_37<TThis>(System.__ComObject __this, int __targetIndex)
         {
             System.UInt32 unsafe___value = 0;
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return unsafe___value;
         }
 
         static public void Stub_39<TThis>(System.__ComObject __this, System.UInt32 value, int __targetIndex)
         {
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
         }
 
         /// <summary>
@@ -133,6 +143,7 @@ namespace __Interop
         static public void Stub_54<TThis>(System.__ComObject __this, System.Boolean value, int __targetIndex)
         {
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, value ? (System.Byte)1 : (System.Byte)0);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
         }
 
         /// <summary>
@@ -142,6 +153,7 @@ namespace __Interop
         {
             System.Int32 unsafe___value = 0;
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return (Windows.Web.Http.HttpVersion)unsafe___value;
         }
 
@@ -158,6 +170,7 @@ namespace __Interop
                 unsafe_name = System.Runtime.InteropServices.McgMarshal.StringToHString(name);
                 unsafe_value = System.Runtime.InteropServices.McgMarshal.StringToHString(value);
                 int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)unsafe_name, (void*)unsafe_value, (void*)&unsafe___value);
+                System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return unsafe___value != 0;
             }
             finally
@@ -174,6 +187,7 @@ namespace __Interop
         {
             System.Int32 unsafe___value = 0;
             int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return (Windows.Web.Http.HttpStatusCode)unsafe___value;
         }
     }

@@ -117,10 +117,12 @@ namespace Windows.Web.Http.Filters
 
         static class Filter4Slots
         {
-            /// <summary>Keeps a reference to the handler under the token it returns.</summary>
+            /// <summary>Keeps a reference to the handler under the token it returns; E_INVALIDARG for no handler.</summary>
             [UnmanagedCallersOnly, Slot(6)]
             static int add_ServerCustomValidationRequested(IntPtr p, IntPtr handler, EventRegistrationToken* token)
             {
+                if (handler == IntPtr.Zero)
+                    return unchecked((int)0x80070057);
                 McgMarshal.AddRef(handler);
                 token->Value = ++Of(p)._lastToken;
                 Of(p)._serverCustomValidationRequested.Add(token->Value, handler);

@@ -22,6 +22,7 @@ namespace Windows.Foundation.Collections
                         // entries. Slots 6 to 9 follow the order of the pfn fields in Vtbl, so
                         // that order and these indices must change together.
                         global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 6, ((void**)&@__retval));
+                        global::System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(@hr);
                         global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> __retvalUnboxed = (global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>)global::System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing((global::System.IntPtr)@__retval, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
                         @current = new global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>(__retvalUnboxed.Key, __retvalUnboxed.Value);
                         return @current;
@@ -69,6 +70,7 @@ namespace Windows.Foundation.Collections
                         @itemsNative = (void**)global::System.Runtime.InteropServices.McgMarshal.CoTaskMemAllocAndZeroMemory((global::System.IntPtr)(checked((global::System.Int64)(((global::System.UInt64)@itemsMcgLength)) * ((global::System.Int64)sizeof(void*)))));
                     global::System.UInt32 @__retval = default(global::System.UInt32);
                     global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 9, @itemsMcgLength, ((void**)@itemsNative), ((global::System.UInt32*)&@__retval));
+                    global::System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(@hr);
                     global::System.UInt32 @result = @__retval;
                     if (@items != null)
                     {
