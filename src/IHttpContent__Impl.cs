@@ -74,8 +74,7 @@ namespace Windows.Web.Http
             /// </summary>
             static public unsafe System.Boolean TryComputeLength(System.__ComObject __this, out System.UInt64 length)
             {
-                System.Boolean __retval;
-                System.SByte ____retval = 0;
+                System.SByte unsafe_succeeded = 0;
 
                 // Pinning length lets the native side write the computed size straight into the
                 // caller's variable.
@@ -84,14 +83,13 @@ namespace Windows.Web.Http
                     int __hr = __Interop.ComCallHelpers.Call(__this,
                         typeof(Windows.Web.Http.IHttpContent).TypeHandle,
                         11,
-                        (void*)unsafe_length,
-                        (void*)&____retval
+                        unsafe_length,
+                        &unsafe_succeeded
                         );
                     System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
-                    __retval = (____retval != 0);
+                    return unsafe_succeeded != 0;
                 }
-                return __retval;
             }
 
             static public Windows.Foundation.IAsyncOperationWithProgress<System.UInt64, System.UInt64> WriteToStreamAsync(System.__ComObject __this, Windows.Storage.Streams.IOutputStream outputStream)

@@ -41,21 +41,16 @@ namespace Windows.Web.Http.Filters
             /// </summary>
             static public unsafe Windows.Web.Http.Filters.HttpCookieUsageBehavior get_CookieUsageBehavior(System.__ComObject __this)
             {
-                Windows.Web.Http.Filters.HttpCookieUsageBehavior __retval;
                 Windows.Web.Http.Filters.HttpCookieUsageBehavior unsafe_value = default(Windows.Web.Http.Filters.HttpCookieUsageBehavior);
 
                 int __hr = __Interop.ComCallHelpers.Call(__this,
                     typeof(Windows.Web.Http.Filters.IHttpBaseProtocolFilter3).TypeHandle,
                     6,
-                    (void*)&unsafe_value
-
-
+                    &unsafe_value
                     );
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
-                // Retrieve return value
-                __retval = unsafe_value;
-                return __retval;
+                return unsafe_value;
             }
 
             /// <summary>

@@ -47,21 +47,18 @@ namespace Windows.Web.Http.Filters
                 {
                     // This method owns the wrapper pointer and releases it in finally, whether or
                     // not the registration succeeds.
-                    unsafe_handler = (void*)System.Runtime.InteropServices.McgMarshal.DelegateToComInterface((System.Delegate)handler, typeof(Windows.Foundation.TypedEventHandler<Windows.Web.Http.Filters.HttpBaseProtocolFilter, Windows.Web.Http.Filters.HttpServerCustomValidationRequestedEventArgs>).TypeHandle);
-                    System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken __retval;
+                    unsafe_handler = (void*)System.Runtime.InteropServices.McgMarshal.DelegateToComInterface(handler, typeof(Windows.Foundation.TypedEventHandler<Windows.Web.Http.Filters.HttpBaseProtocolFilter, Windows.Web.Http.Filters.HttpServerCustomValidationRequestedEventArgs>).TypeHandle);
                     System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken unsafe_token = default(System.Runtime.InteropServices.WindowsRuntime.EventRegistrationToken);
 
                     int __hr = __Interop.ComCallHelpers.Call(__this,
                         typeof(Windows.Web.Http.Filters.IHttpBaseProtocolFilter4).TypeHandle,
                         6,
                         unsafe_handler,
-                        (void*)&unsafe_token
+                        &unsafe_token
                         );
                     System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
-                    // Retrieve return value
-                    __retval = unsafe_token;
-                    return __retval;
+                    return unsafe_token;
                 }
                 finally
                 {

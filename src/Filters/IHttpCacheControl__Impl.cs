@@ -41,21 +41,16 @@ namespace Windows.Web.Http.Filters
             /// </summary>
             static public unsafe Windows.Web.Http.Filters.HttpCacheReadBehavior get_ReadBehavior(System.__ComObject __this)
             {
-                Windows.Web.Http.Filters.HttpCacheReadBehavior __retval;
                 Windows.Web.Http.Filters.HttpCacheReadBehavior unsafe_value = default(Windows.Web.Http.Filters.HttpCacheReadBehavior);
 
                 int __hr = __Interop.ComCallHelpers.Call(__this,
                     typeof(Windows.Web.Http.Filters.IHttpCacheControl).TypeHandle,
                     6,
-                    (void*)&unsafe_value
-
-
+                    &unsafe_value
                     );
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
-                // Retrieve return value
-                __retval = unsafe_value;
-                return __retval;
+                return unsafe_value;
             }
 
             /// <summary>
@@ -72,21 +67,16 @@ namespace Windows.Web.Http.Filters
             /// </summary>
             static public unsafe Windows.Web.Http.Filters.HttpCacheWriteBehavior get_WriteBehavior(System.__ComObject __this)
             {
-                Windows.Web.Http.Filters.HttpCacheWriteBehavior __retval;
                 Windows.Web.Http.Filters.HttpCacheWriteBehavior unsafe_value = default(Windows.Web.Http.Filters.HttpCacheWriteBehavior);
 
                 int __hr = __Interop.ComCallHelpers.Call(__this,
                     typeof(Windows.Web.Http.Filters.IHttpCacheControl).TypeHandle,
                     8,
-                    (void*)&unsafe_value
-
-
+                    &unsafe_value
                     );
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
 
-                // Retrieve return value
-                __retval = unsafe_value;
-                return __retval;
+                return unsafe_value;
             }
 
             static public void put_WriteBehavior(System.__ComObject __this, Windows.Web.Http.Filters.HttpCacheWriteBehavior value)

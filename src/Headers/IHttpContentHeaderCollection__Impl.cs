@@ -52,7 +52,7 @@ namespace Windows.Web.Http.Headers
                         System.Runtime.InteropServices.WindowsRuntime.ReferenceImpl<System.UInt64> inst_value = new System.Runtime.InteropServices.WindowsRuntime.ReferenceImpl<System.UInt64>(value.Value, 7);
                         // This conversion yields an interface reference that this method owns and
                         // must release.
-                        unsafe_value = (void*)System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface((System.Object)inst_value, typeof(Windows.Foundation.IReference<System.UInt64>).TypeHandle);
+                        unsafe_value = (void*)System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(inst_value, typeof(Windows.Foundation.IReference<System.UInt64>).TypeHandle);
                     }
                     else
                     {

@@ -16,7 +16,7 @@ namespace __Interop
             System.IntPtr unsafe___value = default(System.IntPtr);
             try
             {
-                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return System.Runtime.InteropServices.McgMarshal.HStringToString(unsafe___value);
             }
@@ -35,7 +35,7 @@ namespace __Interop
             void* unsafe___value = default(void*);
             try
             {
-                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return (TResult)System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing(new System.IntPtr(unsafe___value), typeof(TResult).TypeHandle);
             }
@@ -74,7 +74,7 @@ namespace __Interop
             try
             {
                 unsafe_arg = (void*)System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(arg, typeof(TArg).TypeHandle);
-                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, unsafe_arg, (void*)&unsafe___value);
+                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, unsafe_arg, &unsafe___value);
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return (TResult)System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing(new System.IntPtr(unsafe___value), typeof(TResult).TypeHandle);
             }
@@ -91,7 +91,7 @@ namespace __Interop
         static public unsafe System.Boolean Stub_17<TThis>(System.__ComObject __this, int __targetIndex)
         {
             System.Byte unsafe___value = 0;
-            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
             System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return unsafe___value != 0;
         }
@@ -126,7 +126,7 @@ namespace __Interop
         static public unsafe System.UInt32 Stub_37<TThis>(System.__ComObject __this, int __targetIndex)
         {
             System.UInt32 unsafe___value = 0;
-            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
             System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return unsafe___value;
         }
@@ -152,7 +152,7 @@ namespace __Interop
         static public unsafe Windows.Web.Http.HttpVersion Stub_59<TThis>(System.__ComObject __this, int __targetIndex)
         {
             System.Int32 unsafe___value = 0;
-            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
             System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return (Windows.Web.Http.HttpVersion)unsafe___value;
         }
@@ -169,7 +169,7 @@ namespace __Interop
             {
                 unsafe_name = System.Runtime.InteropServices.McgMarshal.StringToHString(name);
                 unsafe_value = System.Runtime.InteropServices.McgMarshal.StringToHString(value);
-                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)unsafe_name, (void*)unsafe_value, (void*)&unsafe___value);
+                int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)unsafe_name, (void*)unsafe_value, &unsafe___value);
                 System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
                 return unsafe___value != 0;
             }
@@ -186,7 +186,7 @@ namespace __Interop
         static public unsafe Windows.Web.Http.HttpStatusCode Stub_63<TThis>(System.__ComObject __this, int __targetIndex)
         {
             System.Int32 unsafe___value = 0;
-            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, (void*)&unsafe___value);
+            int __hr = __Interop.ComCallHelpers.Call(__this, typeof(TThis).TypeHandle, __targetIndex, &unsafe___value);
             System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(__hr);
             return (Windows.Web.Http.HttpStatusCode)unsafe___value;
         }
