@@ -11,7 +11,6 @@ namespace Windows.Foundation.Collections
         {
             public static global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>> get_Current(global::System.__ComObject @__this)
             {
-                global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>> @current = default(global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>);
                 unsafe
                 {
                     void* @__retval = default(void*);
@@ -21,11 +20,10 @@ namespace Windows.Foundation.Collections
                         // Slot 6 is the first slot after the three IUnknown and three IInspectable
                         // entries. Slots 6 to 9 follow the order of the pfn fields in Vtbl, so
                         // that order and these indices must change together.
-                        global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 6, ((void**)&@__retval));
+                        global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 6, &@__retval);
                         global::System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(@hr);
                         global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> __retvalUnboxed = (global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>)global::System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing((global::System.IntPtr)@__retval, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
-                        @current = new global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>(__retvalUnboxed.Key, __retvalUnboxed.Value);
-                        return @current;
+                        return new global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>(__retvalUnboxed.Key, __retvalUnboxed.Value);
                     }
                     finally
                     {
@@ -41,14 +39,12 @@ namespace Windows.Foundation.Collections
             {
                 // Slot 7 is HasCurrent and slot 8 is MoveNext. Both go through the same forwarding
                 // stub because both return a single Boolean.
-                global::System.Boolean @hasCurrent = __Interop.ForwardComStubs.Stub_17<global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>>(@__this, 7);
-                return @hasCurrent;
+                return __Interop.ForwardComStubs.Stub_17<global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>>(@__this, 7);
             }
 
             public static global::System.Boolean MoveNext(global::System.__ComObject @__this)
             {
-                global::System.Boolean @result = __Interop.ForwardComStubs.Stub_17<global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>>(@__this, 8);
-                return @result;
+                return __Interop.ForwardComStubs.Stub_17<global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>>(@__this, 8);
             }
 
             public static unsafe global::System.UInt32 GetMany(global::System.__ComObject @__this, global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>[] @items)
@@ -67,11 +63,10 @@ namespace Windows.Foundation.Collections
                     // 4 items in a 64-bit process need 32 bytes, and the checked arithmetic throws
                     // instead of wrapping.
                     if (@items != null)
-                        @itemsNative = (void**)global::System.Runtime.InteropServices.McgMarshal.CoTaskMemAllocAndZeroMemory((global::System.IntPtr)(checked((global::System.Int64)(((global::System.UInt64)@itemsMcgLength)) * ((global::System.Int64)sizeof(void*)))));
-                    global::System.UInt32 @__retval = default(global::System.UInt32);
-                    global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 9, @itemsMcgLength, ((void**)@itemsNative), ((global::System.UInt32*)&@__retval));
+                        @itemsNative = (void**)global::System.Runtime.InteropServices.McgMarshal.CoTaskMemAllocAndZeroMemory((global::System.IntPtr)(checked(@itemsMcgLength * sizeof(void*))));
+                    global::System.UInt32 @result = default(global::System.UInt32);
+                    global::System.Int32 @hr = global::__Interop.ComCallHelpers.Call(@__this, typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>).TypeHandle, 9, @itemsMcgLength, @itemsNative, &@result);
                     global::System.Runtime.InteropServices.Marshal.ThrowExceptionForHR(@hr);
-                    global::System.UInt32 @result = @__retval;
                     if (@items != null)
                     {
                         // Each native pair that the call returned (the first @result slots) is
@@ -80,7 +75,7 @@ namespace Windows.Foundation.Collections
                         // buffer for the finally block to release.
                         for (global::System.UInt32 @__i = 0; @__i < @result; @__i++)
                         {
-                            global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> @items__unboxed = (global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>)global::System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing((global::System.IntPtr)(*(void**)((byte*)@itemsNative + ((global::System.Int64)(((global::System.UInt64)@__i)) * ((global::System.Int64)sizeof(void*))))), typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
+                            global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> @items__unboxed = (global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>)global::System.Runtime.InteropServices.McgMarshal.ComInterfaceToObject_NoUnboxing((global::System.IntPtr)(*(void**)((byte*)@itemsNative + @__i * sizeof(void*))), typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
                             @items[@__i] = new global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>(@items__unboxed.Key, @items__unboxed.Value);
                         }
                     }
@@ -96,7 +91,7 @@ namespace Windows.Foundation.Collections
                         // still needs the native pair.
                         for (global::System.UInt32 @__i = 0; @__i < @itemsMcgLength; @__i++)
                         {
-                            global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(new global::System.IntPtr((*(void**)((byte*)@itemsNative + ((global::System.Int64)(((global::System.UInt64)@__i)) * ((global::System.Int64)sizeof(void*)))))));
+                            global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(new global::System.IntPtr((*(void**)((byte*)@itemsNative + @__i * sizeof(void*)))));
                         }
                     }
                     global::System.Runtime.InteropServices.McgMarshal.SafeCoTaskMemFree(@itemsNative);
@@ -111,8 +106,7 @@ namespace Windows.Foundation.Collections
             {
                 get
                 {
-                    global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>> @__retval = global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.get_Current(this);
-                    return @__retval;
+                    return global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.get_Current(this);
                 }
             }
 
@@ -120,21 +114,18 @@ namespace Windows.Foundation.Collections
             {
                 get
                 {
-                    global::System.Boolean @__retval = global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.get_HasCurrent(this);
-                    return @__retval;
+                    return global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.get_HasCurrent(this);
                 }
             }
 
             bool global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>.MoveNext()
             {
-                global::System.Boolean @__retval = global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.MoveNext(this);
-                return @__retval;
+                return global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.MoveNext(this);
             }
 
             uint global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>.GetMany(global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>[] @items)
             {
-                global::System.UInt32 @__retval = global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.GetMany(this, @items);
-                return @__retval;
+                return global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Stubs.GetMany(this, @items);
             }
         }
 
@@ -184,7 +175,7 @@ namespace Windows.Foundation.Collections
                 // leaves the native caller holding an uninitialised value.
                 if (unsafe___value__retval != null)
                 {
-                    (*((void**)unsafe___value__retval)) = default(void*);
+                    *unsafe___value__retval = default(void*);
                 }
                 global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>> @managedResult = default(global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>);
                 try
@@ -193,7 +184,7 @@ namespace Windows.Foundation.Collections
                     if (unsafe___value__retval != null)
                     {
                         global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> value__retval = new global::System.Runtime.InteropServices.WindowsRuntime.CLRIKeyValuePairImpl<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>(ref @managedResult);
-                        (*((void**)unsafe___value__retval)) = ((void*)(global::System.IntPtr)global::System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(value__retval, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle));
+                        *unsafe___value__retval = (void*)global::System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(value__retval, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
                     }
                     // Zero is S_OK. Managed exceptions do not cross into native code; the catch
                     // below maps them to an HRESULT.
@@ -207,7 +198,7 @@ namespace Windows.Foundation.Collections
                     if (unsafe___value__retval != null)
                     {
                         global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(new global::System.IntPtr(*unsafe___value__retval));
-                        *((void**)unsafe___value__retval) = null;
+                        *unsafe___value__retval = null;
                     }
                     return global::System.Runtime.InteropServices.McgMarshal.GetHRForExceptionWinRT(ex);
                 }
@@ -227,7 +218,7 @@ namespace Windows.Foundation.Collections
                     // pointers this call wrote, never whatever the caller left in the buffer.
                     for (global::System.UInt32 @i = 0; @i < unsafe_items_mcgLength; @i++)
                     {
-                        (*(void**)((byte*)unsafe_items + ((global::System.Int64)(((global::System.UInt64)@i)) * ((global::System.Int64)sizeof(void*))))) = default(void*);
+                        (*(void**)((byte*)unsafe_items + @i * sizeof(void*))) = default(void*);
                     }
                 }
                 try
@@ -239,8 +230,7 @@ namespace Windows.Foundation.Collections
                     @managedResult = global::System.Runtime.InteropServices.McgMarshal.FastCast<global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>>(global::System.Runtime.InteropServices.McgMarshal.ThisPointerToTargetObject(@pComThis)).GetMany(@managedItems);
                     if (unsafe___value__retval != null)
                     {
-                        global::System.UInt32 value__retval = @managedResult;
-                        (*((global::System.UInt32*)unsafe___value__retval)) = value__retval;
+                        *unsafe___value__retval = @managedResult;
                     }
                     if (@managedItems != null)
                     {
@@ -251,7 +241,7 @@ namespace Windows.Foundation.Collections
                         for (global::System.UInt32 @i = 0; @i < unsafe_items_mcgLength; @i++)
                         {
                             global::Windows.Foundation.Collections.IKeyValuePair<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>> value_items = new global::System.Runtime.InteropServices.WindowsRuntime.CLRIKeyValuePairImpl<global::System.String, global::System.Collections.Generic.IEnumerable<global::System.String>>(ref @managedItems[@i]);
-                            (*(void**)((byte*)unsafe_items + ((global::System.Int64)(((global::System.UInt64)@i)) * ((global::System.Int64)sizeof(void*))))) = ((void*)(global::System.IntPtr)global::System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(value_items, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle));
+                            (*(void**)((byte*)unsafe_items + @i * sizeof(void*))) = (void*)global::System.Runtime.InteropServices.McgMarshal.ManagedObjectToComInterface(value_items, typeof(global::Windows.Foundation.Collections.IKeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>).TypeHandle);
                         }
                     }
                     return default(global::System.Int32);
@@ -265,19 +255,19 @@ namespace Windows.Foundation.Collections
                         // caller gets an all-null array and a zero count.
                         for (global::System.UInt32 @i = 0; @i < unsafe_items_mcgLength; @i++)
                         {
-                            global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(new global::System.IntPtr((*(void**)((byte*)unsafe_items + ((global::System.Int64)(((global::System.UInt64)@i)) * ((global::System.Int64)sizeof(void*)))))));
+                            global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(new global::System.IntPtr((*(void**)((byte*)unsafe_items + @i * sizeof(void*)))));
                         }
                     }
                     if (unsafe_items != null)
                     {
                         for (global::System.UInt32 @i = 0; @i < unsafe_items_mcgLength; @i++)
                         {
-                            (*(void**)((byte*)unsafe_items + ((global::System.Int64)(((global::System.UInt64)@i)) * ((global::System.Int64)sizeof(void*))))) = null;
+                            (*(void**)((byte*)unsafe_items + @i * sizeof(void*))) = null;
                         }
                     }
                     if (unsafe___value__retval != null)
                     {
-                        (*((global::System.UInt32*)unsafe___value__retval)) = default(global::System.UInt32);
+                        *unsafe___value__retval = default(global::System.UInt32);
                     }
                     return global::System.Runtime.InteropServices.McgMarshal.GetHRForExceptionWinRT(ex);
                 }
