@@ -120,7 +120,7 @@ namespace Windows.Web.Http
             private IntPtr pfnReadAsStringAsync_;
             private IntPtr pfnTryComputeLength_;
             private IntPtr pfnWriteToStreamAsync_;
-            [InitDataBlobAttribute(typeof(ba), "$$Windows_Web_Http_IHttpContent__Impl_Vtbl__s_staticVtable")]
+            [InitDataBlobAttribute(typeof(VtableBlobs), "$$Windows_Web_Http_IHttpContent__Impl_Vtbl__s_staticVtable")]
             static private IHttpContent__Impl.Vtbl s_staticVtable;
             static private IntPtr s_cachedVtable;
             /// <summary>

@@ -133,7 +133,7 @@ namespace Windows.Foundation.Collections
         [global::System.Runtime.InteropServices.McgRootsTypeAttribute(typeof(global::Windows.Foundation.Collections.IIterator<global::System.Collections.Generic.KeyValuePair<string, global::System.Collections.Generic.IEnumerable<string>>>))]
         internal struct Vtbl
         {
-            [global::System.Runtime.CompilerServices.InitDataBlobAttribute(typeof(global::ba), "$$Windows_Foundation_Collections_IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl_Vtbl__s_staticVtable")]
+            [global::System.Runtime.CompilerServices.InitDataBlobAttribute(typeof(global::VtableBlobs), "$$Windows_Foundation_Collections_IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl_Vtbl__s_staticVtable")]
             private static global::Windows.Foundation.Collections.IIterator_A__scg_KeyValuePair_A_string_j__scg_IEnumerable_A_string_V__V__V___Impl.Vtbl @s_staticVtable;
 
             private static global::System.IntPtr @s_cachedVtable;
